@@ -163,6 +163,7 @@ namespace TestClient {
 			this.BTN_Start.Size = new System.Drawing.Size(60, 32);
 			this.BTN_Start.TabIndex = 5;
 			this.BTN_Start.Text = "Start";
+			this.BTN_Start.Click += new System.EventHandler(this.BTN_Start_Click);
 			// 
 			// BTN_TimerInterval
 			// 
@@ -439,6 +440,12 @@ namespace TestClient {
 			_Serveur.DeconnectAllServer();
 			UpdateBtn();
 		}
+
+		private void BTN_Start_Click(object sender, System.EventArgs e)
+		{
+			_Serveur.ConnectAllServer();
+			UpdateBtn();
+		}
 		
 		private void BTN_Valider_Click(object sender, System.EventArgs e) 
 		{ 
@@ -500,7 +507,7 @@ namespace TestClient {
 				}
 			}
 
-			this.LBX_EnCours.SelectedIndex = index;
+			this.LBX_EnCours.SelectedIndex = index < this.LBX_EnCours.Items.Count ? index : -1;
 
 
 			UpdateBtn();
