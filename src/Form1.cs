@@ -450,7 +450,7 @@ namespace TestClient {
 		private void BTN_Valider_Click(object sender, System.EventArgs e) 
 		{ 
 			// Any exception, including text that does not parse as the chosen type, ends the click
-			// with nothing written.
+			// with nothing written, and its message goes to TXB_Errors.
 			try 
 			{ 
 				if (this.TV_Liste.SelectedNode.Parent != null) 
@@ -480,8 +480,9 @@ namespace TestClient {
 					_Serveur.Variables_WriteValue(list); 
 				} 
 			} 
-			catch (System.Exception) 
+			catch (System.Exception ex) 
 			{ 
+				_OutputString.Write(ex.Message);
 			}
 
 			
@@ -516,8 +517,10 @@ namespace TestClient {
 
 		private void BTN_TimerInterval_Click(object sender, System.EventArgs e)
 		{
-			// The text must be a whole number of at least 1 ms.
-			TMR_Timer1.Interval = Convert.ToInt32(TXB_Interval.Text);
+			// The text must be a whole number of at least 1 ms; other text leaves the interval as it is.
+			int interval;
+			if (int.TryParse(TXB_Interval.Text, out interval) && interval >= 1)
+				TMR_Timer1.Interval = interval;
 		}
 
 		private void BTN_Bool_CheckedChanged(object sender, System.EventArgs e)

@@ -120,12 +120,19 @@ namespace TestClient
 		}
 
 		[Test]
-		public void Intervalle_MetAJourLeTimer()
+		public void Intervalle_MetAJourLeTimer_TexteInvalideLeLaisse()
 		{
 			Controle("TXB_Interval").Text = "250";
 			Cliquer("BTN_TimerInterval");
 			Timer timer = (Timer)typeof(Form1).GetField("TMR_Timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_Form);
 			Assert.AreEqual(250, timer.Interval);
+
+			foreach (string texte in new string[] { "abc", "0" })
+			{
+				Controle("TXB_Interval").Text = texte;
+				Cliquer("BTN_TimerInterval");
+				Assert.AreEqual(250, timer.Interval);
+			}
 		}
 
 		[Test]
