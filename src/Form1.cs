@@ -269,7 +269,7 @@ namespace TestClient {
 			this.BTN_Int.TabIndex = 1;
 			this.BTN_Int.Text = "Int";
 			this.BTN_Int.UseVisualStyleBackColor = true;
-			this.BTN_Int.CheckedChanged += new System.EventHandler(this.BTN_Long_CheckedChanged);
+			this.BTN_Int.CheckedChanged += new System.EventHandler(this.BTN_Int_CheckedChanged);
 			// 
 			// BTN_Bool
 			// 
@@ -500,9 +500,9 @@ namespace TestClient {
 			{
 				this.LBX_EnCours.Items.Add("Groupe " + groupe);
 
-				SortedList _SLTemplate;
-				if (_Serveur.Groupe_ReadValue(groupe,out _SLTemplate))
-				foreach (System.Collections.DictionaryEntry de in _SLTemplate)
+				SortedList _Valeurs;
+				if (_Serveur.Groupe_ReadValue(groupe,out _Valeurs))
+				foreach (System.Collections.DictionaryEntry de in _Valeurs)
 				{
 					this.LBX_EnCours.Items.Add(de.Key + " : " + de.Value);
 				}
@@ -528,7 +528,7 @@ namespace TestClient {
 			this._Type = typeof(bool);
 		}
 
-		private void BTN_Long_CheckedChanged(object sender, System.EventArgs e)
+		private void BTN_Int_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this._Type = typeof(System.Int16);
 		}
